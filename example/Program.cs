@@ -25,7 +25,7 @@ SpriteRenderer sprite = player.GetComponent<SpriteRenderer>();
 player.transform.position = enemy.transform.position + new Vector3(-1, 0, 0);
 enemy.SendMessage("OnTriggerEnter2D", touch);
 Console.WriteLine($"the enemy touches the player from the side: v {body.velocity}, {sprite.color}");
-for (int i = 0; i < 36; i++) Step();
+Step(36);
 Console.WriteLine($"0.72 s later: {sprite.color}");
 player.transform.position = enemy.transform.position + new Vector3(0, 1, 0);
 enemy.SendMessage("OnTriggerEnter2D", touch);

@@ -15,27 +15,22 @@ public class JobsTests
         Start();
     }
 
-    static void Steps(int count)
-    {
-        for (int i = 0; i < count; i++) Step();
-    }
-
     [Fact]
     public void PlayerMovement()
     {
         player.tierra = true;
         Input.horizontal = -1;
-        Steps(2);
+        Step(2);
         Input.horizontal = 0;
         Input.keyDown = KeyCode.UpArrow;
-        Steps(1);
+        Step(1);
         Assert.Equal((-3.75f, 6.5f, -1f), (body.velocity.x, body.velocity.y, player.transform.localScale.x));
         Assert.Equal(5f, player.GetComponent<Animator>().parameters["speed"]);
         Assert.Equal(true, player.GetComponent<Animator>().parameters["tierra"]);
         player.tierra = false;
         body.velocity = new Vector2(-2, 0);
         Input.keyDown = KeyCode.UpArrow;
-        Steps(1);
+        Step(1);
         Assert.Equal(new Vector2(-2, 0), body.velocity);
     }
 
@@ -61,9 +56,9 @@ public class JobsTests
     public void MovingPlatform()
     {
         platform.GetComponent<Plataforma_Movil>().speed = 50;
-        Steps(4);
+        Step(4);
         Assert.Equal((2f, 0f), (platform.transform.position.y, target.transform.position.y));
-        Steps(2);
+        Step(2);
         Assert.Equal((0f, 3f), (platform.transform.position.y, target.transform.position.y));
     }
 
@@ -71,7 +66,7 @@ public class JobsTests
     public void CameraFollow()
     {
         player.transform.position = new Vector3(4, 5, 0);
-        Steps(100);
+        Step(100);
         Assert.Equal(4f, follow.transform.position.x, 2);
         Assert.Equal((3f, -10f), (follow.transform.position.y, follow.transform.position.z));
     }
@@ -79,7 +74,7 @@ public class JobsTests
     [Fact]
     public void ScrollingBackground()
     {
-        Steps(25);
+        Step(25);
         Assert.Equal(0.05f, background.material.mainTextureOffset.x, 4);
     }
 
@@ -89,11 +84,11 @@ public class JobsTests
         Rigidbody2D enemyBody = enemy.GetComponent<Rigidbody2D>();
         enemy_mov patrol = enemy.GetComponent<enemy_mov>();
         patrol.speed = 100;
-        Steps(2);
+        Step(2);
         Assert.Equal((1f, -1f), (enemyBody.velocity.x, enemy.transform.localScale.x));
         patrol.speed = 0.4f;
         enemyBody.velocity = new Vector2(0, 0);
-        Steps(1);
+        Step(1);
         Assert.Equal((-0.4f, 1f), (enemyBody.velocity.x, enemy.transform.localScale.x));
     }
 
@@ -106,14 +101,14 @@ public class JobsTests
         enemy.SendMessage("OnTriggerEnter2D", touch);
         Assert.Equal((false, 6.5f), (enemy.destroyed, body.velocity.x));
         Input.horizontal = -1;
-        Steps(30);
+        Step(30);
         Assert.Equal((Color.red, 1f), (sprite.color, player.transform.localScale.x));
-        Steps(10);
+        Step(10);
         Assert.Equal((Color.white, -1f), (sprite.color, player.transform.localScale.x));
         player.transform.position = enemy.transform.position + new Vector3(0, 0.6f, 0);
         body.velocity = new Vector2(0, 0);
         enemy.SendMessage("OnTriggerEnter2D", touch);
-        Steps(1);
+        Step(1);
         Assert.Equal((true, 6.5f), (enemy.destroyed, body.velocity.y));
     }
 

@@ -23,8 +23,9 @@ public class GameObject : Object
 
     public T AddComponent<T>() where T : Component, new()
     {
-        components.Add(new T { gameObject = this });
-        return (T)components.Last();
+        T component = new T { gameObject = this };
+        components.Add(component);
+        return component;
     }
 
     public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
@@ -160,6 +161,11 @@ public static class Engine
     }
 
     public static void Start() => GameObject.all.ToList().ForEach(o => o.SendMessage("Start"));
+
+    public static void Step(int frames)
+    {
+        for (int i = 0; i < frames; i++) Step();
+    }
 
     // One frame: time, Update, FixedUpdate, bodies moved by their velocity, Invokes due.
     public static void Step()

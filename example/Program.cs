@@ -105,6 +105,7 @@ public static class Level
         background = Make("background").AddComponent<Renderer>();
         background.gameObject.AddComponent<Fondo_mov>().velocidad = 0.1f;
         click = Make("retry").AddComponent<AudioSource>();
+        click.clip = new AudioClip { length = 0.3f };
         click.gameObject.AddComponent<Again>().nivel = "Nivel1";
         preview = Make("path").AddComponent<Mov_Objeto>();
         preview.from = platform.transform;

@@ -18,13 +18,15 @@ public class Again : MonoBehaviour
 
     /// <summary>
     /// Stops the main camera's music before loading the scene named in nivel, then plays this
-    /// object's own sound.
+    /// object's own sound, keeping the object through the load until it ends.
     /// </summary>
     private void OnMouseDown()
     {
         Camera.main.GetComponent<AudioSource>().Stop();
         Application.LoadLevel(nivel);
         GetComponent<AudioSource>().Play();
+        DontDestroyOnLoad(gameObject);
+        Destroy(gameObject, GetComponent<AudioSource>().clip.length);
 
     }
 }

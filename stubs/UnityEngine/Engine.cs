@@ -8,7 +8,9 @@ namespace UnityEngine;
 
 public class Object
 {
-    public static void Destroy(GameObject obj) => obj.destroyed = true;
+    public static void Destroy(GameObject obj, float t = 0) => obj.destroyedAt = Time.time + t;
+    // No scene is unloaded here.
+    public static void DontDestroyOnLoad(Object target) { }
 }
 
 public class GameObject : Object
@@ -17,7 +19,8 @@ public class GameObject : Object
     readonly List<Component> components = new();
     public string name, tag = "Untagged";
     public bool activeSelf { get; private set; } = true;
-    public bool destroyed { get; internal set; }
+    internal float destroyedAt = float.MaxValue;
+    public bool destroyed => Time.time >= destroyedAt;
     public Transform transform { get; }
     public GameObject(string name) { this.name = name; all.Add(this); transform = AddComponent<Transform>(); }
 
@@ -101,8 +104,11 @@ public class Camera : Component
     public static Camera main => GameObject.all.FirstOrDefault(o => o.tag == "MainCamera")?.GetComponent<Camera>();
 }
 
+public class AudioClip { public float length; }
+
 public class AudioSource : Component
 {
+    public AudioClip clip;
     public bool isPlaying { get; private set; }
     public void Play() => isPlaying = true;
     public void Stop() => isPlaying = false;

@@ -100,10 +100,10 @@ public class movimiento : MonoBehaviour
     /// Sets a jump and pushes away from the enemy; e.g. enemy to the right gives sign 1 and a
     /// leftward impulse. Control returns after 0.7 seconds.
     /// </summary>
-    public void dañoEnemigo(float enenmyPosX)
+    public void dañoEnemigo(float enemyPosX)
     {
         saltosi = true;
-        float sign = Mathf.Sign(enenmyPosX - transform.position.x);
+        float sign = Mathf.Sign(enemyPosX - transform.position.x);
         rbd2.AddForce(Vector2.left * sign * salto, ForceMode2D.Impulse);
         movement = false;
         spr.color = Color.red;

@@ -38,14 +38,14 @@ public class movimiento : MonoBehaviour
     }
     void FixedUpdate()
     {
-        Vector3 velociraptor = rbd2.velocity;
+        Vector3 velocidad = rbd2.velocity;
         // Horizontal velocity keeps 75% each physics step, applied only while grounded, so the
         // player slows on ground but keeps momentum in the air.
-        velociraptor.x *= 0.75f;
+        velocidad.x *= 0.75f;
 
         if (tierra == true)
         {
-            rbd2.velocity = velociraptor;
+            rbd2.velocity = velocidad;
         }
         
         float horizontal = Input.GetAxis("Horizontal");
